@@ -217,6 +217,15 @@ namespace PLC.Viewport.Main
                                 {
                                     this.SelectObject = Point;
                                     this.RaiseSelectChanged(this.SelectObject);
+                                    // The handle takes the point, and moves it in place of its own drag axes.
+                                    if (this.ManipulatorEnable)
+                                    {
+                                        this.Manipulator.Target = Point;
+                                        this.Manipulator.Visibility = Visibility.Visible;
+                                        Point.MovePoint.DragX = false;
+                                        Point.MovePoint.DragY = false;
+                                        Point.MovePoint.DragZ = false;
+                                    }
                                 }
                                 // modelHit is set only for points and for the handle. Picking any
                                 // other overlay shape still runs the clearing block below.
@@ -400,6 +409,8 @@ namespace PLC.Viewport.Main
         public MainViewModel(View3D Viewport, double DefaultDistance = 100)
         {
             this.Viewport = Viewport;
+            // TransformManipulatorEx3D finds this model through the viewport's DataContext.
+            Viewport.DataContext = this;
             this.PointTo = new PointContour3D
             {
                 Visibility = Visibility.Hidden, // 初始是隱藏的
