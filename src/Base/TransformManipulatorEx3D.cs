@@ -51,7 +51,7 @@ public class TransformManipulatorEx3D : TransformManipulator3D
         });
         viewModel.Viewport.Y.SetBinding(TextBox.TextProperty, new Binding(nameof(rt.Y))
         {
-            Source = rt, StringFormat = "0.000"
+            Source = rt, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged, StringFormat = "0.000"
         });
         viewModel.Viewport.Z.SetBinding(TextBox.TextProperty, new Binding(nameof(rt.Z))
         {
