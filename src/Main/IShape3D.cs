@@ -18,7 +18,7 @@ namespace PLC.Viewport.Main
 
         bool IsInViewport(View3D Viewport);
         void Move(double dx, double dy, double dz);
-        void MoveTo(double dx, double dy, double dz);
+        void MoveTo(double x, double y, double z);
         /// <summary>
         /// Returns object, so callers must cast the copy back to the concrete shape type.
         /// </summary>

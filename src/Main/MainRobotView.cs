@@ -5,7 +5,6 @@ using System;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
 using Point = System.Windows.Point;
-using Vector3 = System.Windows.Media.Media3D.Vector3D;
 
 namespace PLC.Viewport.Main
 {
@@ -21,65 +20,64 @@ namespace PLC.Viewport.Main
         /// </summary>
         public struct RobotStruct
         {
-            public Vector3 Base;
-            public Vector3 A1;
-            public Vector3 A2;
-            public Vector3 A3;
-            public Vector3 A4;
-            public Vector3 A5;
-            public Vector3 A6;
+            public Vector3D Base;
+            public Vector3D A1;
+            public Vector3D A2;
+            public Vector3D A3;
+            public Vector3D A4;
+            public Vector3D A5;
+            public Vector3D A6;
 
             /// <summary>
-            /// Despite the parameter names, these Move methods assign absolute coordinates rather
-            /// than adding offsets.
+            /// These Move methods assign absolute coordinates rather than adding offsets.
             /// </summary>
-            public void MoveBase(double dx, double dy, double dz)
+            public void MoveBase(double x, double y, double z)
             {
-                Base.X = dx;
-                Base.Y = dy;
-                Base.Z = dz;
+                Base.X = x;
+                Base.Y = y;
+                Base.Z = z;
             }
 
-            public void MoveA1(double dx, double dy, double dz)
+            public void MoveA1(double x, double y, double z)
             {
-                A1.X = dx;
-                A1.Y = dy;
-                A1.Z = dz;
+                A1.X = x;
+                A1.Y = y;
+                A1.Z = z;
             }
 
-            public void MoveA2(double dx, double dy, double dz)
+            public void MoveA2(double x, double y, double z)
             {
-                A2.X = dx;
-                A2.Y = dy;
-                A2.Z = dz;
+                A2.X = x;
+                A2.Y = y;
+                A2.Z = z;
             }
 
-            public void MoveA3(double dx, double dy, double dz)
+            public void MoveA3(double x, double y, double z)
             {
-                A3.X = dx;
-                A3.Y = dy;
-                A3.Z = dz;
+                A3.X = x;
+                A3.Y = y;
+                A3.Z = z;
             }
 
-            public void MoveA4(double dx, double dy, double dz)
+            public void MoveA4(double x, double y, double z)
             {
-                A4.X = dx;
-                A4.Y = dy;
-                A4.Z = dz;
+                A4.X = x;
+                A4.Y = y;
+                A4.Z = z;
             }
 
-            public void MoveA5(double dx, double dy, double dz)
+            public void MoveA5(double x, double y, double z)
             {
-                A5.X = dx;
-                A5.Y = dy;
-                A5.Z = dz;
+                A5.X = x;
+                A5.Y = y;
+                A5.Z = z;
             }
 
-            public void MoveA6(double dx, double dy, double dz)
+            public void MoveA6(double x, double y, double z)
             {
-                A6.X = dx;
-                A6.Y = dy;
-                A6.Z = dz;
+                A6.X = x;
+                A6.Y = y;
+                A6.Z = z;
             }
         }
 
