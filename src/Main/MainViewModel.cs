@@ -158,8 +158,7 @@ namespace PLC.Viewport.Main
         public void PositionBlockHidden()
         {
             // 1) 隱藏掉 MainPage 裡顯示座標的方塊
-            var pos = this.Viewport.PositionBlock;
-            pos.Visibility = Visibility.Hidden;
+            this.Viewport.PositionBlock.Visibility = Visibility.Hidden;
         }
         #endregion
         #region MouseButtonDown
@@ -170,7 +169,7 @@ namespace PLC.Viewport.Main
         /// <param name="InputEvent">The <see cref="MouseButtonEventArgs" /> instance containing the event data.</param>
         private void OnViewMouseDown(object Sender, MouseButtonEventArgs InputEvent)
         {
-            // 👉 修改 1：偵測「滾輪快速點擊兩次」
+            // 👉 偵測「滾輪快速點擊兩次」
             if (InputEvent.ChangedButton == MouseButton.Middle)
             {
                 if (InputEvent.ClickCount == 2)
@@ -187,12 +186,11 @@ namespace PLC.Viewport.Main
             if (InputEvent.ChangedButton == MouseButton.Right)
                 return;
 
-            // 👉 修改 3：偵測「按下的是左鍵」(因為右鍵和雙擊都被攔截了，剩下的就是拉框/點擊範本)
+            // 👉 偵測「按下的是左鍵」(因為右鍵和雙擊都被攔截了，剩下的就是拉框/點擊範本)
             if (InputEvent.ChangedButton == MouseButton.Left)
             {
                 // 存下發射出去的射線，方便我們抓對該範本離相機最近的正面
-                var allHits = this.Viewport3D.FindHits(InputEvent.GetPosition(this.Viewport3D));
-                var hits = allHits.ToList();
+                var hits = this.Viewport3D.FindHits(InputEvent.GetPosition(this.Viewport3D)).ToList();
                 Element3D modelHit = null;
 
                 if (hits.Count > 0)
@@ -373,7 +371,7 @@ namespace PLC.Viewport.Main
             // PointContour3D and the handle are checked first because they may themselves derive
             // from those container types.
             if (Model is PointContour3D)
-                return Model as PointContour3D;
+                return Model;
             if (Model is TransformManipulatorEx3D)
                 return Model;
 
@@ -494,8 +492,8 @@ namespace PLC.Viewport.Main
             // model's Parent is always a PointContour3D and throws otherwise.
             if (Model is DraggableGeometryModel3D sModel)
             {
-                PointContour3D low = (PointContour3D)sModel.Parent;
-                RaiseRoiChanged(low);
+                PointContour3D point = (PointContour3D)sModel.Parent;
+                RaiseRoiChanged(point);
             }
         }
 
@@ -523,8 +521,8 @@ namespace PLC.Viewport.Main
                 // 釋放資源的過程
                 if (this.Viewport3D?.EffectsManager != null)
                 {
-                    System.IDisposable listingReference = this.Viewport3D.EffectsManager;
-                    Disposer.RemoveAndDispose(ref listingReference);
+                    System.IDisposable effectsManager = this.Viewport3D.EffectsManager;
+                    Disposer.RemoveAndDispose(ref effectsManager);
                 }
                 // The flag makes repeated Dispose calls do nothing.
                 isDisposed = true;     //過程中不再進行其他控制
