@@ -26,9 +26,9 @@ public class TransformManipulatorEx3D : TransformManipulator3D
     {
         // Target must be a PointContour3D here; the as-cast yields null for any other type, and
         // the next line would then throw.
-        var s = (this.Target as PointContour3D);
+        var contour = this.Target as PointContour3D;
  
-        s.Point.Ret();
+        contour.Point.Ret();
 
     }
 
@@ -38,24 +38,24 @@ public class TransformManipulatorEx3D : TransformManipulator3D
         // bindings below throw.
         var viewModel = args.Viewport.DataContext as MainViewModel;
 
-        TransformPoint rt = ((PointContour3D)this.Target).Point;
+        TransformPoint point = ((PointContour3D)this.Target).Point;
  
 
-        // PropertyChanged pushes each edit to rt as it is typed. "0.000" shows three decimals, so
+        // PropertyChanged pushes each edit to point as it is typed. "0.000" shows three decimals, so
         // 1.5 appears as "1.500".
-        viewModel.Viewport.X.SetBinding(TextBox.TextProperty, new Binding(nameof(rt.X))
+        viewModel.Viewport.X.SetBinding(TextBox.TextProperty, new Binding(nameof(point.X))
         {
-            Source = rt,
+            Source = point,
             UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged,
             StringFormat ="0.000"
         });
-        viewModel.Viewport.Y.SetBinding(TextBox.TextProperty, new Binding(nameof(rt.Y))
+        viewModel.Viewport.Y.SetBinding(TextBox.TextProperty, new Binding(nameof(point.Y))
         {
-            Source = rt, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged, StringFormat = "0.000"
+            Source = point, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged, StringFormat = "0.000"
         });
-        viewModel.Viewport.Z.SetBinding(TextBox.TextProperty, new Binding(nameof(rt.Z))
+        viewModel.Viewport.Z.SetBinding(TextBox.TextProperty, new Binding(nameof(point.Z))
         {
-            Source = rt,
+            Source = point,
             UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged,
             StringFormat = "0.000"
         });
@@ -63,21 +63,21 @@ public class TransformManipulatorEx3D : TransformManipulator3D
         // allowed. Otherwise they and their AA, BB and CC counterparts are collapsed.
         if (viewModel.CanRotate)
         {
-            viewModel.Viewport.A.SetBinding(TextBox.TextProperty, new Binding(nameof(rt.DirX))
+            viewModel.Viewport.A.SetBinding(TextBox.TextProperty, new Binding(nameof(point.DirX))
             {
-                Source = rt,
+                Source = point,
                 UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged,
                 StringFormat = "0.000"
             });
-            viewModel.Viewport.B.SetBinding(TextBox.TextProperty, new Binding(nameof(rt.DirY))
+            viewModel.Viewport.B.SetBinding(TextBox.TextProperty, new Binding(nameof(point.DirY))
             {
-                Source = rt,
+                Source = point,
                 UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged,
                 StringFormat = "0.000"
             });
-            viewModel.Viewport.C.SetBinding(TextBox.TextProperty, new Binding(nameof(rt.DirZ))
+            viewModel.Viewport.C.SetBinding(TextBox.TextProperty, new Binding(nameof(point.DirZ))
             {
-                Source = rt,
+                Source = point,
                 UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged,
                 StringFormat = "0.000"
             });
