@@ -19,7 +19,7 @@ namespace PLC.Viewport.Main
             switch (Path.GetExtension(path)?.ToLower())
             {
                 case ".stl":
-                    return ((ModelReader)new StLReader()).Read(path);
+                    return new StLReader().Read(path);
 
                 case ".obj":
                     return new ObjReader().Read(path);
